@@ -1,0 +1,128 @@
+using UnityEngine;
+using DG.Tweening;
+using System.Collections.Generic;
+using UnityEngine.SceneManagement;
+
+public class scene4 : MonoBehaviour {
+	public static scene4 instance;
+
+	public GameObject jeep,jhola,snowing;
+	public GameObject house1, house2, house3;
+
+	bool chek = true;
+	bool allowmovement = true;
+
+	public List<GameObject> SnowInHandle = new List<GameObject>();
+	public List<GameObject> SnowInTruck = new List<GameObject>();
+
+	void Awake(){
+		instance = this;
+		if (GameManager.Instance.lv == 1) {
+			house1.SetActive (true);
+			house1.GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, 1, GameManager.Instance.house_scaling);
+		} else if (GameManager.Instance.lv == 2) {
+			house2.SetActive(true);
+			house2.GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, 1, GameManager.Instance.house_scaling);
+		} else if (GameManager.Instance.lv == 3) {
+			house3.SetActive(true);
+			house3.GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, 1, GameManager.Instance.house_scaling);
+		}
+	}
+
+	void Start () {
+		Camera.main.aspect = 1.5f;
+		GameManager.Instance.p2 =  true;
+		GameManager.Instance.p1 =  false;
+		GameManager.Instance.p6 =  false;
+		GameManager.Instance.p3 =  false;
+	}
+
+	void build_house(){
+		print ("build_house callign");
+		jeep.GetComponent<carmovement> ().OnTouchUp ();
+		GameObject.Find ("Main Camera").transform.DOMove (new Vector3 (25.6f,-3.12f, -10),1f).OnComplete (() => {
+			GameObject.Find("lifter_sound").GetComponent<AudioSource>().Play();
+			GameObject.Find("dumpers").transform.DORotate(new Vector3(0,0,28),1f,RotateMode.LocalAxisAdd).OnComplete (() => {
+				GameObject.Find("lifter_sound").GetComponent<AudioSource>().Stop();
+				GameObject.Find("particles").GetComponent<sounding>().all_sound();
+				GameObject.Find("snow_truck_particles").GetComponent<ParticleSystem>().Play();
+				GameManager.Instance.house_scaling  =  GameManager.Instance.house_scaling + 0.33f;
+				GameManager.Instance.house_scaling_particle  =  GameManager.Instance.house_scaling_particle + 1.39f;
+				GameManager.Instance.p3 = true;
+				GameObject.Find("housep").GetComponent<ParticleSystem>().Play();
+				GameObject.Find("housep").transform.DOLocalMoveY(GameManager.Instance.house_scaling_particle,5).OnComplete (() => {
+					GameObject.Find("housep").GetComponent<ParticleSystem>().Stop();
+					GameObject.Find("snow_truck_particles").GetComponent<ParticleSystem>().Stop();
+				});
+			});
+		});
+	}
+
+	void loadscene(){
+		GameObject.Find ("next").GetComponent<tk2dSprite> ().color = new Color (255, 255, 255, 255);
+		iTween.ScaleTo (GameObject.Find ("next"), iTween.Hash ("x", 1.07f, "y", 1.07f, "loopType", iTween.LoopType.loop, "oncomplete", "", "oncompletetarget", this.gameObject));
+		GameObject.Find ("next").GetComponent<tk2dButton> ().enabled = true;
+	}
+
+	void nxt_btn(){
+		GameObject.Find ("next").GetComponent<tk2dButton> ().enabled = false;
+		if(GameObject.Find("house" + GameManager.Instance.lv).GetComponent<tk2dClippedSprite> ().ClipRect.height >= 0.9f){
+			Application.LoadLevel("scene8");
+		}else{
+			Application.LoadLevel ("scene2");
+		}
+	}
+
+	void Update () {
+		Screen.orientation = ScreenOrientation.LandscapeLeft;
+
+		Vector3 v3 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		if (GameManager.Instance.finalpoint && chek) {
+			GameManager.Instance.finalpoint = false;
+			GameManager.Instance.p1 =  false;
+			GameManager.Instance.p2 =  false;
+			for(int i =0; 	i< SnowInTruck.Count ; i++){
+				Destroy(SnowInTruck[i]);
+			}
+			chek = false;
+			GameObject.Find ("Main Camera").GetComponent<CamerFollow> ().enabled = false;
+			jeep.GetComponent<carmovement> ().stop ();
+			jeep.GetComponent<carmovement> ().enabled = false;
+			print ("destination");
+			Invoke("build_house",0.5f);
+		}
+		if(GameManager.Instance.p3){
+			if(GameObject.Find("house" + GameManager.Instance.lv).GetComponent<tk2dClippedSprite> ().ClipRect.height >= 1){
+				print("scenecomplete");
+				GameManager.Instance.p3 = false;
+				loadscene();
+			}else if(GameObject.Find("house" + GameManager.Instance.lv).GetComponent<tk2dClippedSprite> ().ClipRect.height <= GameManager.Instance.house_scaling){
+				GameObject.Find("house" + GameManager.Instance.lv).GetComponent<tk2dClippedSprite> ().ClipRect = new Rect(
+					0,
+					0, 
+					1,
+					GameObject.Find("house" + GameManager.Instance.lv).GetComponent<tk2dClippedSprite> ().ClipRect.height + 0.1f * Time.deltaTime
+					);
+			}else{	
+				GameManager.Instance.p3 = false;loadscene();
+			}
+		}
+
+		if(GameManager.Instance.p1 && GameManager.Instance.allowToMove){
+			GameManager.Instance.p1 =  false;
+			chek = true;
+			GameManager.Instance.pasueinvoke  = false;
+			jeep.GetComponent<carmovement> ().enabled = true;
+			jhola.GetComponent<drag4>().enabled = false;
+			jeep.GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Dynamic;
+		}
+		if(GameManager.Instance.p2){
+			GameManager.Instance.pasueinvoke  = true;
+			GameManager.Instance.p2 =  false;
+			jhola.GetComponent<drag4>().enabled = true;
+			jeep.GetComponent<carmovement> ().enabled = false;
+			jeep.GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Kinematic;
+		}
+	}
+
+}
