@@ -73,6 +73,10 @@ public class carmovement : MonoBehaviour {
         B_wheel.motor = motor_B;
         TruckSound.GetComponent<AudioSource>().Stop();
     }
+    void go_btn()
+    {
+        GameManager.Instance.p1 = true;
+    }
     void OnTouchMove()
     {
         if (!TruckSound.GetComponent<AudioSource>().isPlaying)

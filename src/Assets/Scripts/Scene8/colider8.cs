@@ -6,7 +6,7 @@ public class colider8 : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		if (transform.name == "home" + GameManager.Instance.selection1)
+		if (transform.name == "home" + GameManager.Instance.lv)
 		{
 			if (other.gameObject.tag == "tag2")
 			{
