@@ -78,6 +78,8 @@ namespace UnityEngine
 			return null;
 		}
 
+		public T[] GetComponents<T>() where T : Component { return components.FindAll(c => c is T).ConvertAll(c => (T)c).ToArray(); }
+
 		internal Component GetComponent(Type type)
 		{
 			foreach (Component c in components)

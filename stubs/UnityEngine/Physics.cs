@@ -29,6 +29,17 @@ namespace UnityEngine
 		public Rigidbody2D connectedBody;
 		public Vector2 anchor, connectedAnchor;
 		public JointMotor2D motor;
+
+		// an enabled joint holds its simulated body at the connected body's anchor
+		internal void Hold()
+		{
+			Rigidbody2D body = GetComponent<Rigidbody2D>();
+			if (enabled && connectedBody != null && body != null && body.simulated)
+			{
+				Vector3 at = connectedBody.transform.position;
+				transform.position = new Vector3(at.x + connectedAnchor.x - anchor.x, at.y + connectedAnchor.y - anchor.y, transform.position.z);
+			}
+		}
 	}
 
 	public class WheelJoint2D : Behaviour
