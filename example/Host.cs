@@ -197,7 +197,7 @@ public static class Host
 	static string Format(object value)
 	{
 		if (value is UnityEngine.Object o)
-			return o == null ? "null" : o.name;
+			return o == null ? "null" : o.name ?? o.ToString();
 		if (value is IList list && !(value is string))
 		{
 			if (list.Count > 10)

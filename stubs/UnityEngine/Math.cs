@@ -100,6 +100,8 @@ namespace UnityEngine
 		public Vector3 center, size;
 
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+
+		public override string ToString() { return "Center: " + center + ", Extents: " + size * 0.5f; }
 	}
 
 	public static class Mathf
