@@ -96,9 +96,8 @@ namespace UnityEngine
 	public class Collision2D
 	{
 		public readonly GameObject gameObject;
-		public readonly Collider2D collider;
 
-		public Collision2D(GameObject gameObject, Collider2D collider) { this.gameObject = gameObject; this.collider = collider; }
+		public Collision2D(GameObject gameObject) { this.gameObject = gameObject; }
 	}
 
 	public struct RaycastHit2D
