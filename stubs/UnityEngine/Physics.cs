@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum RigidbodyType2D { Dynamic, Kinematic, Static }
+	public enum RigidbodyType2D { Dynamic, Kinematic }
 
 	public class Rigidbody2D : Component
 	{
