@@ -48,22 +48,14 @@ public static class Host
 					break;
 				case "press":
 					Input.mousePosition = new Vector3(Number(w[1]), Number(w[2]), 0);
-					pressed = w.Length > 3 ? Named(w[3]) : Under(Input.mousePosition);
-					Input.held = Input.down = true;
-					GameObject target = pressed;
-					Frame(() => Mouse(target, "OnMouseDown"));
-					dragging = true;
+					Press(w.Length > 3 ? Named(w[3]) : Under(Input.mousePosition));
 					break;
 				case "move":
 					Input.mousePosition = new Vector3(Number(w[1]), Number(w[2]), 0);
 					Frame();
 					break;
 				case "release":
-					GameObject released = pressed;
-					pressed = null;
-					dragging = Input.held = false;
-					Input.up = true;
-					Frame(() => Mouse(released, "OnMouseUp"));
+					Release();
 					break;
 				case "key":
 					Input.key = w[1];
@@ -122,6 +114,24 @@ public static class Host
 			Engine.Send(go, message, null, true);
 	}
 
+	// the mouse goes down on target (or on nothing) for a frame and stays held
+	static void Press(GameObject target)
+	{
+		pressed = target;
+		Input.held = Input.down = true;
+		Frame(() => Mouse(target, "OnMouseDown"));
+		dragging = true;
+	}
+
+	static void Release()
+	{
+		GameObject released = pressed;
+		pressed = null;
+		dragging = Input.held = false;
+		Input.up = true;
+		Frame(() => Mouse(released, "OnMouseUp"));
+	}
+
 	static void Click(GameObject go)
 	{
 		if (go != null)
@@ -129,11 +139,8 @@ public static class Host
 			Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position);
 			Input.mousePosition = new Vector3(p.x, p.y, 0);
 		}
-		Input.held = Input.down = true;
-		Frame(() => Mouse(go, "OnMouseDown"));
-		Input.held = false;
-		Input.up = true;
-		Frame(() => Mouse(go, "OnMouseUp"));
+		Press(go);
+		Release();
 	}
 
 	// the object under a screen point: the enabled collider whose box holds it, topmost by sorting order, then newest

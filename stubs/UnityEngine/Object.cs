@@ -45,7 +45,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool prefab, keep, active = true;
+		internal bool keep, active = true;
 		internal long id;
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
@@ -70,13 +70,7 @@ namespace UnityEngine
 			active = value;
 		}
 
-		public T GetComponent<T>() where T : Component
-		{
-			foreach (Component c in components)
-				if (c is T found)
-					return found;
-			return null;
-		}
+		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
 		public T[] GetComponents<T>() where T : Component { return components.FindAll(c => c is T).ConvertAll(c => (T)c).ToArray(); }
 
@@ -113,7 +107,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject go in Engine.Objects)
+			foreach (GameObject go in Engine.objects)
 				if (go.name == name && go.activeInHierarchy)
 					return go;
 			return null;

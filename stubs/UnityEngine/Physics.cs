@@ -111,11 +111,12 @@ namespace UnityEngine
 		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction)
 		{
 			List<(float, Collider2D)> hits = new List<(float, Collider2D)>();
-			foreach (GameObject go in Engine.Objects)
+			foreach (GameObject go in Engine.objects)
 			{
 				Collider2D c = Engine.EnabledCollider(go);
-				if (c != null && go.activeInHierarchy && c.Cross(origin, direction) >= 0)
-					hits.Add((c.Cross(origin, direction), c));
+				float distance = c != null && go.activeInHierarchy ? c.Cross(origin, direction) : -1;
+				if (distance >= 0)
+					hits.Add((distance, c));
 			}
 			hits.Sort((a, b) => a.Item1.CompareTo(b.Item1));
 			return hits.ConvertAll(h => new RaycastHit2D { collider = h.Item2 }).ToArray();
