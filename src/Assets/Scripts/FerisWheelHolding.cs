@@ -80,7 +80,7 @@ public class FerisWheelHolding : MonoBehaviour {
 		
 		previousPos=mousePos;
 	}
-	void FixedUpdate () 
+	void Update () 
 	{
 		
 		if (Input.GetMouseButtonUp (0)) 
