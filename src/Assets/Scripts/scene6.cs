@@ -1,5 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
+using System.Collections.Generic;
 
 public class scene6 : MonoBehaviour
 {
@@ -8,7 +9,7 @@ public class scene6 : MonoBehaviour
 	public GameObject jeep,chain,temp1;
 	public GameObject block,house1, house2, house3,jhola;
 	public GameObject snowing;
-	public System.Collections.Generic.List<GameObject>SnowInTruck = new System.Collections.Generic.List<GameObject>();
+	public List<GameObject>SnowInTruck = new List<GameObject>();
 	bool chek = true;
 
 
@@ -68,7 +69,7 @@ public class scene6 : MonoBehaviour
 	void createitems()
 	{
 		int r = Random.Range(1,5);
-		temp1=Instantiate (GameObject.Find("item"+r),new Vector3(-27.6f,1.88f,0), Quaternion.identity) as GameObject;
+		temp1=Instantiate (GameObject.Find("item"+r),new Vector3(-27.6f,1.88f,0), Quaternion.identity);
 		temp1.GetComponent<HingeJoint2D>().connectedBody = chain.GetComponent<Rigidbody2D>();
 		temp1.GetComponent<HingeJoint2D>().anchor = new Vector2(0f,0f);
 		temp1.GetComponent<HingeJoint2D>().connectedAnchor = new Vector2(0.0181f,-2.37f);
@@ -76,14 +77,14 @@ public class scene6 : MonoBehaviour
 	}
 	public void creatingdragobject()
 	{
-		DG.Tweening.ShortcutExtensions.DOMove(chain.transform, new Vector3 (GameObject.Find("chain").transform.position.x,2f,0), 1f).OnComplete (delegate {
+		chain.transform.DOMove(new Vector3 (GameObject.Find("chain").transform.position.x,2f,0), 1f).OnComplete (delegate {
 			temp1.AddComponent<drag6>();	
 		});
 	}
 
 	public void PullRope()
 	{
-		DG.Tweening.ShortcutExtensions.DOMove(chain.transform, new Vector3 (GameObject.Find("chain").transform.position.x,4.42f,0), 1f).OnComplete (delegate {
+		chain.transform.DOMove(new Vector3 (GameObject.Find("chain").transform.position.x,4.42f,0), 1f).OnComplete (delegate {
 			
 		});
 	}
