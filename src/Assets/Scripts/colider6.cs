@@ -37,7 +37,7 @@ public class colider6 : MonoBehaviour {
 			if(other.gameObject.tag == "tag1")
 			{
 				GameManager.Instance.count ++;
-				Debug.Log(""+GameManager.Instance.count);;
+				Debug.Log(""+GameManager.Instance.count);
 				Destroy(other.gameObject);
 				if(GameManager.Instance.count<=70)
 				{

@@ -25,7 +25,7 @@ public class createobjects : MonoBehaviour
 		print ("its a script for creating obej");
 
 		if (GameManager.Instance.pasueinvoke) {
-						GameObject temp = Instantiate (SonwParticles, new Vector3 (snowplacemane.transform.position.x, snowplacemane.transform.position.y, snowplacemane.transform.position.z), Quaternion.identity) as GameObject;
+						GameObject temp = Instantiate (SonwParticles, new Vector3 (snowplacemane.transform.position.x, snowplacemane.transform.position.y, snowplacemane.transform.position.z), Quaternion.identity);
 						temp.SetActive (true);
 		
 						temp.GetComponent<Rigidbody2D> ().mass = 1; 

@@ -13,7 +13,7 @@ public class creatingsonwobjects : MonoBehaviour {
 
 		for (int i = 0; i < AmountToBe; ++i)
 		{
-			GameObject temp =Instantiate(SonwParticles) as GameObject;
+			GameObject temp =Instantiate(SonwParticles);
 			temp.SetActive(false);
 			ListOfSnow.Add(temp);
 			

@@ -11,7 +11,7 @@ public class creatmountainviewsnow : MonoBehaviour {
 	}
 
 	public void creatingmountain(){
-		GameObject obj = Instantiate(objectToInstantiate, new Vector3(this.gameObject.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z), transform.rotation) as GameObject;
+		GameObject obj = Instantiate(objectToInstantiate, new Vector3(this.gameObject.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z), transform.rotation);
 		if (SceneManager.GetActiveScene () == SceneManager.GetSceneByName ("scene5")) {
 			obj.GetComponent<Rigidbody2D>().mass = 0;
 		}

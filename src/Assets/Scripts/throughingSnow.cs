@@ -20,14 +20,14 @@ public class throughingSnow : MonoBehaviour {
 			yield return new WaitForSeconds(duration);
 			if(GameManager.Instance.counter<=10)
 			{
-			GameObject gameObj = Instantiate(objectToInstantiate,new Vector3 (this.gameObject.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z), this.transform.rotation) as GameObject;
+			GameObject gameObj = Instantiate(objectToInstantiate,new Vector3 (this.gameObject.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z), this.transform.rotation);
 			gameObj.GetComponent<Rigidbody2D>().AddForce(Vector2.one);
 			StartCoroutine(countdown(0.1f));
 			}
 	}
 	public void creatingmountain()
 	{
-		GameObject gameObj = Instantiate(objectToInstantiate,new Vector3 (this.gameObject.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z), this.transform.rotation) as GameObject;
+		GameObject gameObj = Instantiate(objectToInstantiate,new Vector3 (this.gameObject.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z), this.transform.rotation);
 	}
 
 	void Update () {

@@ -88,7 +88,7 @@ public class carmovement : MonoBehaviour {
         {
             mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             mousePos.z = 0;
-            if (mousePos.x < base.gameObject.transform.position.x)
+            if (mousePos.x < gameObject.transform.position.x)
             {
                
                 if (!ReverseSound.GetComponent<AudioSource>().isPlaying)
@@ -106,7 +106,7 @@ public class carmovement : MonoBehaviour {
                 B_wheel.motor = motor_B;
 
             }
-            if (mousePos.x > base.gameObject.transform.position.x)
+            if (mousePos.x > gameObject.transform.position.x)
             {
               ReverseSound.GetComponent<AudioSource>().Stop();
 
