@@ -5,7 +5,7 @@ public class scene1 : MonoBehaviour {
 	public GameObject fill;
 	public GameObject bad;
 	int count;
-	bool temp1;
+	bool chosen;
 	bool isOk;
 	void Awake()
 	{
@@ -15,11 +15,11 @@ public class scene1 : MonoBehaviour {
 	void Start () {
 		Camera.main.aspect = 1.5f;
 	}
-	public void step1(int temp)
+	public void step1(int house)
 	{
-		if (!temp1) {
-			temp1=true;
-			GameManager.Instance.lv=temp;
+		if (!chosen) {
+			chosen=true;
+			GameManager.Instance.lv=house;
 			Debug.Log("lv"+GameManager.Instance.lv);
 			if(GameManager.Instance.lv==1)
 			{

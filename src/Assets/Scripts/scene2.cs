@@ -48,14 +48,14 @@ public class scene2 : MonoBehaviour {
 		GameObject.Find ("machine"+usedValues[1]).transform.localPosition=new Vector3(-2.72f,-1.61f,0);
 		GameObject.Find ("machine"+usedValues[2]).transform.localPosition=new Vector3(2.68f,-1.69f,0);
 	}
-	void machine_selection_calling(int temp)
+	void machine_selection_calling(int machine)
 	{
 		GameObject.Find ("machine1").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("machine2").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("machine3").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("machine4").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("machine5").GetComponent<tk2dButton> ().enabled = false;
-		GameManager.Instance.machine_selection = temp;
+		GameManager.Instance.machine_selection = machine;
 		isOk = true;
 		Debug.Log("machine selected"+GameManager.Instance.machine_selection);
 
