@@ -12,7 +12,11 @@ public class StaticVariables
     public static void ResetAll()
 	{
 		isDragTrue=false;
-		sortNumber=10;
+		sortNumber=15;
+		passengerNumberInbus=0;
+		isBusMoved=false;
+		onBullBoard=false;
+		ballNumber=0;
 	}
 
 }

@@ -70,7 +70,7 @@ public class drag8 : MonoBehaviour {
             float y = Mathf.Clamp(p.y, 2.11f, 2.11f);
             gameObject.transform.position = new Vector3(x, y, -.01f);
         }
-        if (transform.tag == "tag2")
+        else if (transform.tag == "tag2")
         {
             gameObject.transform.position = new Vector3(Mathf.Clamp(p.x, -4.7f, 4.7f), Mathf.Clamp(p.y, -3.7f, 3.01f), 0f);
         }
